@@ -1,0 +1,27 @@
+// Stand-in binding, compiled by gen.js into the module's assembly: the members this project calls.
+using Amazon.JSII.Runtime.Deputy;
+
+namespace Amazon.CDK
+{
+    [JsiiClass(typeof(Construct), "@aws-cdk/core.Construct")]
+    public class Construct : DeputyBase
+    {
+        protected Construct(ByRefValue reference): base(reference) {}
+        protected Construct(DeputyProps props): base(props) {}
+    }
+
+    [JsiiClass(typeof(App), "@aws-cdk/core.App", "[]")]
+    public class App : Construct
+    {
+        public App(): base(new DeputyProps(new object[]{})) {}
+
+        [JsiiMethod("synth", "{\"type\":{\"fqn\":\"@aws-cdk/cx-api.CloudAssembly\"}}", "[]")]
+        public virtual Amazon.CDK.CXAPI.CloudAssembly Synth() => InvokeInstanceMethod<Amazon.CDK.CXAPI.CloudAssembly>(new System.Type[]{}, new object[]{});
+    }
+
+    [JsiiClass(typeof(Stack), "@aws-cdk/core.Stack", "[{\"name\":\"scope\",\"type\":{\"fqn\":\"@aws-cdk/core.Construct\"}},{\"name\":\"id\",\"type\":{\"primitive\":\"string\"}}]")]
+    public class Stack : Construct
+    {
+        public Stack(Construct scope, string id): base(new DeputyProps(new object[]{scope, id})) {}
+    }
+}
