@@ -56,19 +56,16 @@ export class PullRequestBuilder extends cdk.Construct {
 
     const email = props.buildFailureEmailSettings;
     if (email) {
-      const params = [email.sourceEmailParam, email.notificationEmailParam].filter((name): name is string => !!name);
+      const params: { [name: string]: string } = { SOURCE_EMAIL_PARAM: email.sourceEmailParam };
+      if (email.notificationEmailParam) params.NOTIFICATION_EMAIL_PARAM = email.notificationEmailParam;
       repo.grant(role, 'codecommit:GetCommit');
       role.addToPolicy(new iam.PolicyStatement({
         actions: ['ssm:GetParameters'],
-        resources: params.map(name => cdk.Stack.of(this).formatArn({ service: 'ssm', resource: 'parameter', resourceName: name.replace(/^\//, '') })),
+        resources: Object.values(params).map(name =>
+          cdk.Stack.of(this).formatArn({ service: 'ssm', resource: 'parameter', resourceName: name.replace(/^\//, '') })),
       }));
       role.addToPolicy(new iam.PolicyStatement({ actions: ['ses:SendEmail'], resources: ['*'] }));
-      project.onBuildFailed(`${id}Email`, {
-        target: fn('email', {
-          SOURCE_EMAIL_PARAM: email.sourceEmailParam,
-          ...(email.notificationEmailParam ? { NOTIFICATION_EMAIL_PARAM: email.notificationEmailParam } : {}),
-        }),
-      });
+      project.onBuildFailed(`${id}Email`, { target: fn('email', params) });
     }
   }
 }

@@ -1,4 +1,4 @@
-// Stand-in binding, compiled by gen.js into the module's assembly: the members this project calls.
+// Stand-in binding (see stubs/cdk/gen.js): only what this project calls.
 using Amazon.JSII.Runtime.Deputy;
 
 namespace Amazon.CDK.AWS.CodeCommit

@@ -1,4 +1,4 @@
-// Stand-in binding, compiled by gen.js into the module's assembly: the types this project names.
+// Stand-in binding (see stubs/cdk/gen.js): only what this project calls.
 using Amazon.JSII.Runtime.Deputy;
 
 namespace Amazon.CDK.AWS.Lambda
