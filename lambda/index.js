@@ -3,26 +3,24 @@ const AWS = require('aws-sdk');
 const options = { endpoint: process.env.AWS_ENDPOINT_URL };
 const codebuild = new AWS.CodeBuild(options), codecommit = new AWS.CodeCommit(options), ssm = new AWS.SSM(options), ses = new AWS.SES(options);
 
-// On a pull request event: build its source commit, handing the pull request to the build.
-exports.startBuild = async ({ detail: d }) => {
-  const pr = { pullRequestId: d.pullRequestId, repositoryName: d.repositoryNames[0], sourceCommit: d.sourceCommit, destinationCommit: d.destinationCommit };
-  await codebuild.startBuild({
-    projectName: process.env.PROJECT_NAME,
-    sourceVersion: d.sourceCommit,
-    environmentVariablesOverride: Object.entries(pr).map(([name, value]) => ({ name, value, type: 'PLAINTEXT' })),
-  }).promise();
-};
+// Builds a pull request's source commit, with the pull request in the build's environment.
+exports.startBuild = ({ detail: d }) => codebuild.startBuild({
+  projectName: process.env.PROJECT_NAME,
+  sourceVersion: d.sourceCommit,
+  environmentVariablesOverride: Object.entries({ pullRequestId: d.pullRequestId, repositoryName: d.repositoryNames[0],
+    sourceCommit: d.sourceCommit, destinationCommit: d.destinationCommit }).map(([name, value]) => ({ name, value, type: 'PLAINTEXT' })),
+}).promise();
 
-// On a build state change event: run job with the pull request that startBuild handed to the build, if any.
+// Runs job on a build state change with the build's pull request, if it has one.
 const onBuild = (job) => async ({ detail: d }) => {
-  const info = d['additional-information'];
-  const pr = Object.fromEntries(info.environment['environment-variables'].map(v => [v.name, v.value]));
-  if (pr.pullRequestId) await job(pr, d['build-status'], info);
+  const info = d['additional-information'], pr = {};
+  for (const v of info.environment['environment-variables']) pr[v.name] = v.value;
+  if (pr.pullRequestId) await job(pr, d['build-status'], info.logs);
 };
 
-exports.comment = onBuild((pr, status, info) => codecommit.postCommentForPullRequest({
+exports.comment = onBuild((pr, status, logs) => codecommit.postCommentForPullRequest({
   pullRequestId: pr.pullRequestId, repositoryName: pr.repositoryName, beforeCommitId: pr.destinationCommit, afterCommitId: pr.sourceCommit,
-  content: `Build ${status}` + (info.logs && info.logs['deep-link'] ? `: ${info.logs['deep-link']}` : ''),
+  content: `Build ${status}` + (logs?.['deep-link'] ? `: ${logs['deep-link']}` : ''),
 }).promise());
 
 exports.approve = onBuild(async ({ pullRequestId }, status) => {
@@ -35,15 +33,12 @@ exports.approve = onBuild(async ({ pullRequestId }, status) => {
 exports.email = onBuild(async (pr) => {
   const names = [process.env.SOURCE_EMAIL_PARAM, process.env.NOTIFICATION_EMAIL_PARAM].filter(Boolean);
   const { Parameters, InvalidParameters } = await ssm.getParameters({ Names: names }).promise();
-  if (InvalidParameters.length) throw new Error(`Unknown parameters: ${InvalidParameters.join(', ')}`);
-  const [source, copy] = names.map(name => Parameters.find(p => p.Name === name).Value);
+  if (InvalidParameters.length) throw new Error(`Unknown parameters: ${InvalidParameters}`);
+  const [source, ...copies] = names.map(name => Parameters.find(p => p.Name === name).Value);
   const { commit } = await codecommit.getCommit({ repositoryName: pr.repositoryName, commitId: pr.sourceCommit }).promise();
   await ses.sendEmail({
     Source: source,
-    Destination: { ToAddresses: [commit.committer.email], CcAddresses: copy ? [copy] : [] },
-    Message: {
-      Subject: { Data: `Build failed for pull request ${pr.pullRequestId} in ${pr.repositoryName}` },
-      Body: { Text: { Data: `The build of commit ${pr.sourceCommit} failed.` } },
-    },
+    Destination: { ToAddresses: [commit.committer.email], CcAddresses: copies },
+    Message: { Subject: { Data: `Build failed: pull request ${pr.pullRequestId}` }, Body: { Text: { Data: `Commit ${pr.sourceCommit}` } } },
   }).promise();
 });

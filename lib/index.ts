@@ -1,4 +1,3 @@
-import * as path from 'path';
 import * as codebuild from '@aws-cdk/aws-codebuild';
 import * as codecommit from '@aws-cdk/aws-codecommit';
 import * as targets from '@aws-cdk/aws-events-targets';
@@ -33,12 +32,13 @@ export class PullRequestBuilder extends cdk.Construct {
       assumedBy: new iam.ServicePrincipal('lambda.amazonaws.com'),
       managedPolicies: [iam.ManagedPolicy.fromAwsManagedPolicyName('service-role/AWSLambdaBasicExecutionRole')],
     });
-    const common: CommonFunctionProps = { code: lambda.Code.fromAsset(path.join(__dirname, '../lambda')), role, runtime: lambda.Runtime.NODEJS_16_X };
+    const common: CommonFunctionProps = { code: lambda.Code.fromAsset(`${__dirname}/../lambda`), role, runtime: lambda.Runtime.NODEJS_16_X };
     // One function a job, named by its handler in lambda/index.js.
     const fn = (handler: string, environment?: { [name: string]: string }) =>
       new targets.LambdaFunction(new lambda.Function(this, handler, { ...common, handler: `index.${handler}`, environment }));
+    const allow = (action: string, resources: string[]) => role.addToPolicy(new iam.PolicyStatement({ actions: [action], resources }));
 
-    role.addToPolicy(new iam.PolicyStatement({ actions: ['codebuild:StartBuild'], resources: [project.projectArn] }));
+    allow('codebuild:StartBuild', [project.projectArn]);
     repo.onPullRequestStateChange(`${id}StartBuild`, {
       eventPattern: { detail: { event: ['pullRequestCreated', 'pullRequestSourceBranchUpdated'] } },
       target: fn('startBuild', { PROJECT_NAME: project.projectName }),
@@ -48,10 +48,7 @@ export class PullRequestBuilder extends cdk.Construct {
 
     if (props.enforceApproval) {
       repo.grant(role, 'codecommit:GetPullRequest', 'codecommit:UpdatePullRequestApprovalState');
-      project.onStateChange(`${id}Approve`, {
-        eventPattern: { detail: { 'build-status': ['SUCCEEDED', 'FAILED'] } },
-        target: fn('approve'),
-      });
+      project.onStateChange(`${id}Approve`, { eventPattern: { detail: { 'build-status': ['SUCCEEDED', 'FAILED'] } }, target: fn('approve') });
     }
 
     const email = props.buildFailureEmailSettings;
@@ -59,12 +56,9 @@ export class PullRequestBuilder extends cdk.Construct {
       const params: { [name: string]: string } = { SOURCE_EMAIL_PARAM: email.sourceEmailParam };
       if (email.notificationEmailParam) params.NOTIFICATION_EMAIL_PARAM = email.notificationEmailParam;
       repo.grant(role, 'codecommit:GetCommit');
-      role.addToPolicy(new iam.PolicyStatement({
-        actions: ['ssm:GetParameters'],
-        resources: Object.values(params).map(name =>
-          cdk.Stack.of(this).formatArn({ service: 'ssm', resource: 'parameter', resourceName: name.replace(/^\//, '') })),
-      }));
-      role.addToPolicy(new iam.PolicyStatement({ actions: ['ses:SendEmail'], resources: ['*'] }));
+      allow('ssm:GetParameters', Object.values(params).map(name =>
+        cdk.Stack.of(this).formatArn({ service: 'ssm', resource: 'parameter', resourceName: name.replace(/^\//, '') })));
+      allow('ses:SendEmail', ['*']);
       project.onBuildFailed(`${id}Email`, { target: fn('email', params) });
     }
   }

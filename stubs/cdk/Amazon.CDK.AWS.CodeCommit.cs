@@ -1,12 +1,12 @@
-// Stand-in binding (see stubs/cdk/gen.js): only what this project calls.
+// Stand-in: see stubs/cdk/gen.js.
 using Amazon.JSII.Runtime.Deputy;
 
 namespace Amazon.CDK.AWS.CodeCommit
 {
-    [JsiiClass(typeof(Repository), "@aws-cdk/aws-codecommit.Repository", "[{\"name\":\"scope\",\"type\":{\"fqn\":\"@aws-cdk/core.Construct\"}},{\"name\":\"id\",\"type\":{\"primitive\":\"string\"}},{\"name\":\"props\",\"type\":{\"fqn\":\"@aws-cdk/aws-codecommit.RepositoryProps\"}}]")]
-    public class Repository : Amazon.CDK.Construct
+    [JsiiClass(typeof(Repository), "@aws-cdk/aws-codecommit.Repository", Construct.Parameters + ",{\"name\":\"props\",\"type\":{\"fqn\":\"@aws-cdk/aws-codecommit.RepositoryProps\"}}]")]
+    public class Repository : Construct
     {
-        public Repository(Amazon.CDK.Construct scope, string id, IRepositoryProps props): base(new DeputyProps(new object[]{scope, id, props})) {}
+        public Repository(Construct scope, string id, IRepositoryProps props): base(new DeputyProps(new object[]{scope, id, props})) {}
     }
 
     [JsiiInterface(typeof(IRepositoryProps), "@aws-cdk/aws-codecommit.RepositoryProps")]

@@ -1,12 +1,12 @@
-// Stand-in binding (see stubs/cdk/gen.js): only what this project calls.
+// Stand-in: see stubs/cdk/gen.js.
 using Amazon.JSII.Runtime.Deputy;
 
 namespace Amazon.CDK.AWS.IAM
 {
-    [JsiiClass(typeof(Role), "@aws-cdk/aws-iam.Role", "[{\"name\":\"scope\",\"type\":{\"fqn\":\"@aws-cdk/core.Construct\"}},{\"name\":\"id\",\"type\":{\"primitive\":\"string\"}},{\"name\":\"props\",\"type\":{\"fqn\":\"@aws-cdk/aws-iam.RoleProps\"}}]")]
-    public class Role : Amazon.CDK.Construct
+    [JsiiClass(typeof(Role), "@aws-cdk/aws-iam.Role", Construct.Parameters + ",{\"name\":\"props\",\"type\":{\"fqn\":\"@aws-cdk/aws-iam.RoleProps\"}}]")]
+    public class Role : Construct
     {
-        public Role(Amazon.CDK.Construct scope, string id, IRoleProps props): base(new DeputyProps(new object[]{scope, id, props})) {}
+        public Role(Construct scope, string id, IRoleProps props): base(new DeputyProps(new object[]{scope, id, props})) {}
     }
 
     [JsiiInterface(typeof(IRoleProps), "@aws-cdk/aws-iam.RoleProps")]

@@ -1,4 +1,4 @@
-// Stand-in binding (see stubs/cdk/gen.js): only what this project calls.
+// Stand-in: see stubs/cdk/gen.js.
 using Amazon.JSII.Runtime.Deputy;
 
 namespace Amazon.CDK.CXAPI

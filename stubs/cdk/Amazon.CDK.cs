@@ -1,4 +1,4 @@
-// Stand-in binding (see stubs/cdk/gen.js): only what this project calls.
+// Stand-in: see stubs/cdk/gen.js.
 using Amazon.JSII.Runtime.Deputy;
 
 namespace Amazon.CDK
@@ -6,6 +6,9 @@ namespace Amazon.CDK
     [JsiiClass(typeof(Construct), "@aws-cdk/core.Construct")]
     public class Construct : DeputyBase
     {
+        // The jsii parameters that the constructors of constructs begin with.
+        public const string Parameters = "[{\"name\":\"scope\",\"type\":{\"fqn\":\"@aws-cdk/core.Construct\"}},{\"name\":\"id\",\"type\":{\"primitive\":\"string\"}}";
+
         protected Construct(ByRefValue reference): base(reference) {}
         protected Construct(DeputyProps props): base(props) {}
     }
@@ -16,10 +19,10 @@ namespace Amazon.CDK
         public App(): base(new DeputyProps(new object[]{})) {}
 
         [JsiiMethod("synth", "{\"type\":{\"fqn\":\"@aws-cdk/cx-api.CloudAssembly\"}}", "[]")]
-        public virtual Amazon.CDK.CXAPI.CloudAssembly Synth() => InvokeInstanceMethod<Amazon.CDK.CXAPI.CloudAssembly>(new System.Type[]{}, new object[]{});
+        public virtual CXAPI.CloudAssembly Synth() => InvokeInstanceMethod<CXAPI.CloudAssembly>(new System.Type[]{}, new object[]{});
     }
 
-    [JsiiClass(typeof(Stack), "@aws-cdk/core.Stack", "[{\"name\":\"scope\",\"type\":{\"fqn\":\"@aws-cdk/core.Construct\"}},{\"name\":\"id\",\"type\":{\"primitive\":\"string\"}}]")]
+    [JsiiClass(typeof(Stack), "@aws-cdk/core.Stack", Parameters + "]")]
     public class Stack : Construct
     {
         public Stack(Construct scope, string id): base(new DeputyProps(new object[]{scope, id})) {}
