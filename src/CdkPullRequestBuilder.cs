@@ -1,5 +1,3 @@
-using System.Dynamic;
-using System.Runtime.CompilerServices;
 using Amazon.JSII.Runtime.Deputy;
 
 [assembly: JsiiAssembly("cdk-pull-request-builder", "0.1.0", "cdk-pull-request-builder-0.1.0.tgz")]

@@ -1,5 +1,3 @@
-using System.Dynamic;
-using System.Runtime.CompilerServices;
 using Amazon.JSII.Runtime.Deputy;
 
 namespace CdkPullRequestBuilder
