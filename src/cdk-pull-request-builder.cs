@@ -189,7 +189,7 @@ namespace CdkPullRequestBuilder
 
     /// <summary>
     /// The third argument lists the constructor parameters as JSON; its order must match the
-    /// arguments passed at line 204.
+    /// arguments that the constructor below passes.
     /// </summary>
     [JsiiClass(typeof(CdkPullRequestBuilder.PullRequestBuilder), "cdk-pull-request-builder.PullRequestBuilder", "[{\"name\":\"scope\",\"type\":{\"fqn\":\"@aws-cdk/core.Construct\"}},{\"name\":\"id\",\"type\":{\"primitive\":\"string\"}},{\"name\":\"props\",\"type\":{\"fqn\":\"cdk-pull-request-builder.PullRequestBuilderProps\"}}]")]
     public class PullRequestBuilder : Amazon.CDK.Construct
